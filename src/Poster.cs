@@ -8,7 +8,7 @@ public class poster : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		transform.Translate(transform.forward * Time.deltaTime);
+		transform.Translate(Vector3.forward * Time.deltaTime);
 	}
 
 	/// <summary>

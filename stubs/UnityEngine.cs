@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine, which can't be had here: only the members that src/ and the
 // example call. It runs frames on simulated time (Start if new, FixedUpdate, Update, coroutines),
 // calls private methods by name, keeps positions in world space, draws nothing, prints sounds,
-// level loads and quitting, and keeps PlayerPrefs in PlayerPrefs.txt in the working folder.
+// level loads and quitting, and keeps PlayerPrefs in PlayerPrefs.txt.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,20 +117,17 @@ namespace UnityEngine {
 		public Quaternion rotation;
 		List<Transform> children = new();
 
-		public Vector3 forward {
-			get {
-				float x = rotation.euler.x * MathF.PI / 180, y = rotation.euler.y * MathF.PI / 180;
-				return new Vector3(MathF.Sin(y) * MathF.Cos(x), -MathF.Sin(x), MathF.Cos(y) * MathF.Cos(x));
-			}
-		}
-
 		public int childCount => children.Count;
 
 		public Transform GetChild(int index) => children[index];
 
 		public void SetParent(Transform parent) => parent.children.Add(this);
 
-		public void Translate(Vector3 translation) => position += translation;
+		public void Translate(Vector3 translation){
+			var e = rotation.euler * (MathF.PI / 180);
+			var t = System.Numerics.Vector3.Transform(new(translation.x, translation.y, translation.z), System.Numerics.Quaternion.CreateFromYawPitchRoll(e.y, e.x, e.z));
+			position += new Vector3(t.X, t.Y, t.Z);
+		}
 
 		public void Rotate(Vector3 eulers) => rotation.euler += eulers;
 	}
@@ -150,6 +147,8 @@ namespace UnityEngine {
 	public struct Vector3 {
 
 		public float x, y, z;
+
+		public static Vector3 forward => new(0, 0, 1);
 
 		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 

@@ -104,10 +104,11 @@ public class Jobs {
 
 	[Fact]
 	public void ThePosterDriftsAndComesBack(){
+		GameObject.Find("poster").transform.rotation = Quaternion.Euler(0, 90, 0);
 		Engine.Run(10);
-		Near(new Vector3(5, 1, 10), "poster", 0.01f);
+		Near(new Vector3(15, 1, 0), "poster", 0.01f);
 		Engine.Run(23.1f);
-		Near(new Vector3(5, 1, 0.08f), "poster", 0.01f);
+		Near(new Vector3(5.08f, 1, 0), "poster", 0.01f);
 	}
 
 	[Fact]
